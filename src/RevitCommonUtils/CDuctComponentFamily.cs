@@ -65,6 +65,29 @@ namespace Welvidor.RevitCommonUtils
       }
     }
 
+    /// <summary>
+    /// Copies the record's shape size into a CQpdSize that this family owns and Dispose releases.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public override unsafe bool init(CQbase* qb)
+    {
+      bool result;
+      if (!base.init(qb))
+      {
+        result = false;
+      }
+      else
+      {
+        if (qb->shapeSize != null)
+        {
+          this.m_shapeSize  = (CQpdSize*)Marshal.AllocHGlobal(sizeof(CQpdSize));
+          *this.m_shapeSize = *qb->shapeSize;
+        }
+        result = true;
+      }
+      return result;
+    }
+
     public override void setConnectorParams()
     {
       int index;

@@ -18,6 +18,8 @@ namespace Welvidor.SymbolUtils.Geometry
         private string m_errorInfo;
         // Stores a set of curves
         private CurveArray m_curveArray;
+        // The Revit application, handed on by the caller
+        private Autodesk.Revit.ApplicationServices.Application m_revitApp;
 
         public CBase2D()
         {
@@ -39,6 +41,15 @@ namespace Welvidor.SymbolUtils.Geometry
             {
                 string errInfo = this.m_errorInfo;
                 return errInfo;
+            }
+        }
+
+        public Autodesk.Revit.ApplicationServices.Application rvtApp
+        {
+            set
+            {
+                m_revitApp = value;
+                return;
             }
         }
 

@@ -11,16 +11,12 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using Microsoft.Win32;
 
-using Autodesk.Revit.Attributes;
-using Autodesk.Revit.UI;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 
 
-using Welvidor.SymbolUtils.Base;
 using Welvidor.SymbolUtils.Creation;
 using Welvidor.SymbolUtils.Utility;
-using Welvidor.SymbolUtils.base2D;
 using Welvidor.SymbolUtils.Geometry;
 
 
