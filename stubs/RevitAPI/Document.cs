@@ -202,7 +202,7 @@ namespace Autodesk.Revit.Creation
         public TextNote NewTextNote(View view, XYZ origin, XYZ baseVec, XYZ upVec, double lineWidth, TextAlignFlags textAlign, string text)
         {
             Element noteType = new FilteredElementCollector(m_document).OfClass(typeof(TextNoteType)).ToElements()[0];
-            TextNote note = new TextNote(m_document, origin, baseVec, lineWidth, text);
+            TextNote note = new TextNote(m_document, origin, baseVec, text);
             note.ChangeTypeId(noteType.Id);
             return note;
         }

@@ -188,13 +188,11 @@ namespace Autodesk.Revit.DB
 
     public class DetailCurve : Element
     {
-        private Curve m_curve;
+        private readonly Curve m_curve;
 
         internal DetailCurve(Document document, Curve curve) : base(document, "Detail Lines", null) { m_curve = curve; }
 
         public Curve GeometryCurve { get { return m_curve; } }
-
-        internal override void transform(Transform transform) { m_curve = m_curve.CreateTransformed(transform); }
     }
 
     public class DetailCurveArray : IEnumerable
@@ -254,14 +252,8 @@ namespace Autodesk.Revit.DB
 
     public class TextNote : TextElement
     {
-        private readonly double m_width;
+        internal TextNote(Document document, XYZ coord, XYZ baseDirection, string text) : base(document, coord, baseDirection, text) { }
 
-        internal TextNote(Document document, XYZ coord, XYZ baseDirection, double width, string text) : base(document, coord, baseDirection, text)
-        {
-            m_width = width;
-        }
-
-        public double Width { get { return m_width; } }
         public TextNoteType TextNoteType { get { return (TextNoteType)Symbol; } set { ChangeTypeId(value.Id); } }
     }
 

@@ -10,8 +10,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly double m_x, m_y, m_z;
 
-        public XYZ() : this(0, 0, 0) { }
-
         public XYZ(double x, double y, double z)
         {
             m_x = x;
@@ -202,8 +200,6 @@ namespace Autodesk.Revit.DB
 
         public XYZ Center { get { return m_center; } }
         public double Radius { get { return m_radius; } }
-        public XYZ XDirection { get { return m_xDirection; } }
-        public XYZ YDirection { get { return m_yDirection; } }
 
         public static Arc Create(XYZ center, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
         {
@@ -277,9 +273,6 @@ namespace Autodesk.Revit.DB
             m_yDirection = yDirection.Normalize();
         }
 
-        public double RadiusX { get { return m_radiusX; } }
-        public double RadiusY { get { return m_radiusY; } }
-
         public static Ellipse Create(XYZ center, double xRadius, double yRadius, XYZ xAxis, XYZ yAxis, double startParameter, double endParameter)
         {
             if (!(xRadius > 0) || !(yRadius > 0) || !(endParameter > startParameter))
@@ -323,7 +316,6 @@ namespace Autodesk.Revit.DB
         private readonly List<CurveArray> m_loops = new List<CurveArray>();
 
         public int Size { get { return m_loops.Count; } }
-        public bool IsEmpty { get { return m_loops.Count == 0; } }
         public CurveArray get_Item(int index) { return m_loops[index]; }
         public void Append(CurveArray curves) { m_loops.Add(curves); }
         public IEnumerator GetEnumerator() { return m_loops.GetEnumerator(); }
