@@ -71,11 +71,21 @@ public class AnnotationTests
         Assert.Equal(new[] { 3, 3, 2 }, regions.Select(r => Assert.Single(r.GetBoundaries()).NumberOfCurves()).ToArray());
         Assert.Equal(all<FilledRegionType>(document)[0].Id.IntegerValue, regions[0].GetTypeId().IntegerValue);
 
-        // A ring's two circles form no single loop: nothing is drawn, and the error is counted.
+        // A ring is one region of two loops: the outer circle and the inner one.
         CShape2D ring = new CShape2D();
         ring.newFilledRing(mm(0, 0), 50, 10);
-        Assert.False(annotation.create2DFilledShape(ring.shapes));
-        Assert.Equal(3, all<FilledRegion>(document).Count);
+        Assert.True(annotation.create2DFilledShape(ring.shapes));
+        IList<CurveLoop> loops = ((FilledRegion)all<FilledRegion>(document)[3]).GetBoundaries();
+        Assert.Equal(new[] { Math.Round(50 / Foot, 9), Math.Round(40 / Foot, 9) }, loops.Select(l => Math.Round(((Arc)Assert.Single(l)).Radius, 9)).ToArray());
+        Assert.Equal(0, annotation.errCount);
+
+        // An open curve forms no loop: nothing is drawn, and the error is counted.
+        CBase2D open = new CBase2D();
+        open.newLine(mm(0, 0), mm(40, 0));
+        CurveArrArray openShape = new CurveArrArray();
+        openShape.Append(open.curves);
+        Assert.False(annotation.create2DFilledShape(new List<CurveArrArray> { openShape }));
+        Assert.Equal(4, all<FilledRegion>(document).Count);
         Assert.Equal(2, annotation.errCount);
         Assert.False(annotation.create2DFilledShape(new List<CurveArrArray>()));
     }

@@ -61,7 +61,7 @@ public class SymbolGeometryTests
     }
 
     [Fact]
-    public void Shape2DStoresEachFilledShapeAsOneClosedLoop()
+    public void Shape2DStoresEachFilledShapeAsClosedLoopsAndARingAsTwo()
     {
         CShape2D shape = new CShape2D();
         Assert.True(shape.newFilledPolyLine(mm(0, 0), mm(100, 0), mm(0, 100)));
@@ -71,14 +71,14 @@ public class SymbolGeometryTests
         Assert.True(shape.newFilledSegment(mm(0, 0), 50, Math.PI / 2, XYZ.BasisX, XYZ.BasisY));
         Assert.True(shape.newFilledRing(mm(0, 0), 50, 10));
 
-        Assert.Equal(new[] { 3, 4, 1, 3, 2, 2 }, shape.shapes.Select(s => Assert.Single(s.Cast<CurveArray>()).Size).ToArray());
+        Assert.Equal(new[] { "3", "4", "1", "3", "2", "1 1" }, shape.shapes.Select(s => string.Join(" ", s.Cast<CurveArray>().Select(a => a.Size))).ToArray());
         Assert.Equal(0, shape.errCount);
         // The sector's edges meet its arc: centre, arc start, arc end, centre.
         Curve[] sector = curvesOf(shape.shapes[3].get_Item(0));
         near(sector[0].get_EndPoint(1), sector[1].get_EndPoint(0));
         near(sector[1].get_EndPoint(1), sector[2].get_EndPoint(0));
-        // The ring's inner circle has the radius less the width.
-        Assert.Equal(40 / Foot, ((Arc)curvesOf(shape.shapes[5].get_Item(0))[1]).Radius, 9);
+        // The ring's second loop is its inner circle, with the radius less the width.
+        Assert.Equal(40 / Foot, ((Arc)curvesOf(shape.shapes[5].get_Item(1))[0]).Radius, 9);
     }
 
     [Fact]

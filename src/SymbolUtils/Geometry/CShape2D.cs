@@ -542,6 +542,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             bool value;
             CBase2D primitive = null;
+            CBase2D innerPrimitive = null;
             CurveArrArray shapes = null;
             Exception ex = null;
 
@@ -553,18 +554,23 @@ namespace Welvidor.SymbolUtils.Geometry
                 double innerRadius = radius - width;
 
                 primitive = new CBase2D();
+                innerPrimitive = new CBase2D();
 
                 result0 = primitive.newCircle(centerPoint, radius);
                 
-                result1 = primitive.newCircle(centerPoint, innerRadius);
+                result1 = innerPrimitive.newCircle(centerPoint, innerRadius);
 
-                // Success depends only on the outer circle; all curves the primitive holds go into
-                // one CurveArrArray.
+                // Success depends only on the outer circle. The outer and the inner circle go into
+                // one CurveArrArray as two loops, so the ring is one region with a hole.
                 if (result0)
                 {
                     shapes = new CurveArrArray();
 
                     shapes.Append(primitive.curves);
+                    if (result1)
+                    {
+                        shapes.Append(innerPrimitive.curves);
+                    }
                     m_shapes.Add(shapes);
 
                     value = true;
