@@ -117,11 +117,12 @@ public class AnnotationTests
         CTextAttribute2D labels = new CTextAttribute2D();
         labels.newTextAttribute("DN 200", "Size", 2.5, mm(100, 0), XYZ.BasisY, XYZ.BasisX.Multiply(-1));
         labels.newTextAttribute("1200", "Flow", 2.5, mm(0, 50), XYZ.BasisX, XYZ.BasisY);
+        labels.newTextAttribute("Supply", "System", 2.5, mm(0, -50), XYZ.BasisY.Multiply(-1), XYZ.BasisX);
 
         Assert.True(annotation.createLabels(labels.textAttributeList));
 
         FamilyManager manager = document.FamilyManager;
-        Assert.Equal(new[] { "Size", "Flow" }, manager.Parameters.Select(p => p.Definition.Name).ToArray());
+        Assert.Equal(new[] { "Size", "Flow", "System" }, manager.Parameters.Select(p => p.Definition.Name).ToArray());
         Assert.Equal("DN 200", manager.CurrentType.AsString(manager.get_Parameter("Size")));
         TextElement size = all<TextElement>(document).Cast<TextElement>().Single(t => t.Text == "Size");
         // Turned a quarter turn about Z, then moved to the label's origin.
@@ -129,7 +130,20 @@ public class AnnotationTests
         Assert.True(labels.textAttributeList[0].origin.IsAlmostEqualTo(size.Coord));
         Assert.Equal("Type 0 " + 2.5 + " mm", size.Symbol.Name);
         Assert.Contains(all<TextElement>(document).Cast<TextElement>(), t => t.Text == "Flow" && t.Symbol.Name == "Type 1 " + 2.5 + " mm");
+        // A base direction below X turns the text clockwise.
+        Assert.True(XYZ.BasisY.Multiply(-1).IsAlmostEqualTo(all<TextElement>(document).Cast<TextElement>().Single(t => t.Text == "System").BaseDirection));
         Assert.Equal(0, annotation.errCount);
+
+        // A slot whose text element is gone is counted and moves no other text; a slot up to Att9
+        // that the family lacks is passed over.
+        document = familyDocument(GenericAnnotation);
+        annotation = new CAnnotation2D(document, false, 1);
+        all<TextElement>(document).Cast<TextElement>().Single(t => t.Text == "Att1").Text = "Note";
+        document.FamilyManager.RemoveParameter(document.FamilyManager.get_Parameter("Att9"));
+        Assert.True(annotation.createLabels(labels.textAttributeList));
+        Assert.Equal(1, annotation.errCount);
+        Assert.All(all<TextElement>(document).Cast<TextElement>().Where(t => t.Text != "Size" && t.Text != "System"), t => Assert.True(XYZ.Zero.IsAlmostEqualTo(t.Coord)));
+        Assert.Equal(new[] { "Size", "Flow", "System" }, document.FamilyManager.Parameters.Select(p => p.Definition.Name).ToArray());
     }
 
     [Fact]

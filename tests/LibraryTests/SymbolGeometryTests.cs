@@ -45,6 +45,9 @@ public class SymbolGeometryTests
         // An end angle not above the start wraps through a full turn.
         Assert.True(primitive.newArc(mm(0, 0), Foot, 1.5 * Math.PI, 0.5 * Math.PI, XYZ.BasisX, XYZ.BasisY));
         Assert.Equal(Math.PI, curvesOf(primitive.curves)[7].ApproximateLength, 9);
+        // An end past a full turn is folded first and then wrapped: 1.5π to 2.5π sweeps π.
+        Assert.True(primitive.newArc(mm(0, 0), Foot, 1.5 * Math.PI, 2.5 * Math.PI, XYZ.BasisX, XYZ.BasisY));
+        Assert.Equal(Math.PI, curvesOf(primitive.curves)[8].ApproximateLength, 9);
 
         // Too short input is skipped without an error.
         Assert.False(primitive.newCircle(mm(0, 0), 0.2));
@@ -57,7 +60,7 @@ public class SymbolGeometryTests
         Assert.False(primitive.newArc(mm(0, 0), mm(20, 0), mm(10, 0)));
         Assert.Equal(1, primitive.errCount);
         Assert.Contains("creating Arc", primitive.errInfo);
-        Assert.Equal(8, primitive.curves.Size);
+        Assert.Equal(9, primitive.curves.Size);
     }
 
     [Fact]
@@ -172,6 +175,25 @@ public class SymbolGeometryTests
         Assert.Equal(1, shape.errCount);
         Assert.Contains("Filled Ring", shape.errInfo);
         Assert.Equal(13, shape.shapes.Count);
+
+        // Corner 1 of this quadrilateral is reflex: it is split along 1-3, so every fill lies
+        // above the notch that corners 0, 1 and 2 cut into it.
+        CAnnoShape2D concave = new CAnnoShape2D();
+        Func<XYZ, bool> inside = p => p.Y * Foot > 30 - 0.6 * Math.Abs(p.X * Foot - 50) - 1e-6;
+        Assert.True(concave.newFilledPolyLine(mm(0, 0), mm(50, 30), mm(100, 0), mm(50, 100)));
+        Assert.All(concave.shapes, s => Assert.True(inside(((Arc)s.Cast<Curve>().First()).Center)));
+        int incircles = concave.shapes.Count;
+        Assert.True(concave.newFilledPolyLineBYLine(mm(0, 0), mm(50, 30), mm(100, 0), mm(50, 100), 100));
+        Assert.All(concave.shapes.Skip(incircles).SelectMany(s => s.Cast<Curve>()), c => Assert.True(inside(c.Evaluate(0.5, true))));
+
+        // A half turn and a span past it are drawn in two halves, each with its own fill
+        // triangle, the first from the arc's start.
+        CAnnoShape2D sectors = new CAnnoShape2D();
+        Assert.True(sectors.newFilledSector(mm(0, 0), 30, Math.PI, XYZ.BasisX, XYZ.BasisY, 100));
+        Assert.True(sectors.newFilledSector(mm(0, 0), 30, 1.5 * Math.PI, XYZ.BasisX, XYZ.BasisY, 100));
+        Assert.Equal(6, sectors.shapes.Count);
+        near(mm(30, 0).Multiply(1 / Foot), curvesOf(sectors.shapes[4])[0].get_EndPoint(1));
+        Assert.Equal(0, sectors.errCount + concave.errCount);
     }
 
     [Theory]

@@ -330,7 +330,17 @@ namespace Welvidor.SymbolUtils.Creation
                     foreach (var textData in textNoteDataList)
                     {
                         textNoteData = textData;
-                        newTextNote = this.creationFamily.NewTextNote(currView, textNoteData.origin, textNoteData.baseVec, textNoteData.upVec, textNoteData.textSize, textNoteData.textAlign, textNoteData.text);
+                        newTextNote = null;
+                        try
+                        {
+                            newTextNote = this.creationFamily.NewTextNote(currView, textNoteData.origin, textNoteData.baseVec, textNoteData.upVec, textNoteData.textSize, textNoteData.textAlign, textNoteData.text);
+                        }
+                        catch (Exception exception0)
+                        {
+                            textNoteCreated = false;
+                            this.m_errorInfo = exception0.Message;
+                            this.m_errCount++;
+                        }
                         if ( !object.ReferenceEquals(newTextNote, null))
                         {
                             // textSize is in feet, and 304.8 mm make one foot, so 0.00984 ft
@@ -431,7 +441,18 @@ namespace Welvidor.SymbolUtils.Creation
                         {
                             // The parameter is renamed to the tag, so a later lookup by "Att" name
                             // no longer finds it.
-                            this.m_familyDocument.FamilyManager.RenameParameter(parameter, textAttr.tag);
+                            // A tag that can't be the parameter's name is recorded and its item
+                            // skipped, so the slot stays free for the next item.
+                            try
+                            {
+                                this.m_familyDocument.FamilyManager.RenameParameter(parameter, textAttr.tag);
+                            }
+                            catch (Exception exception1)
+                            {
+                                this.m_errorInfo = exception1.Message;
+                                this.m_errCount++;
+                                continue;
+                            }
                             this.m_familyDocument.FamilyManager.Set(parameter, textAttr.text);
                             nText = null;
 
@@ -439,12 +460,12 @@ namespace Welvidor.SymbolUtils.Creation
 
                             foreach (var element in elementList)
                             {
-                                nText = (TextElement)element;
-                                textElement = nText;
+                                textElement = (TextElement)element;
                                 if (textElement.Text == textParameter2)
                                 {
                                     // The first text element whose text equals the slot name is
                                     // taken as the label of that slot.
+                                    nText = textElement;
                                     textElement.Text = textAttr.tag;
                                     break;
                                 }
@@ -453,14 +474,19 @@ namespace Welvidor.SymbolUtils.Creation
                             //rotate text element first
                             double baseVecAngle = textAttr.baseVec.AngleTo(XYZ.BasisX);
                             // The text is rotated about the world Z axis through the origin by the
-                            // angle between baseVec and X, then moved by origin used as an offset.
-                            // Rotating first keeps the move from changing the pivot point.
+                            // angle from X to baseVec, clockwise where baseVec points below X,
+                            // then moved by origin used as an offset. Rotating first keeps the
+                            // move from changing the pivot point.
+                            if (textAttr.baseVec.Y < 0)
+                            {
+                                baseVecAngle = -baseVecAngle;
+                            }
                             XYZ origion = textAttr.origin;
                             Line axis = Autodesk.Revit.DB.Line.CreateUnbound(XYZ.Zero, XYZ.BasisZ);
                             try
                             {
-                                // If no text element matched, nText is still the last element in
-                                // the list or null; the error is caught here and recorded.
+                                // If no text element matched, nText is null; the error is caught
+                                // here and recorded.
                                 ElementTransformUtils.RotateElement(this.m_familyDocument, nText.Id, axis, baseVecAngle);
                                 ElementTransformUtils.MoveElement(this.m_familyDocument, nText.Id, origion);
 
@@ -491,13 +517,16 @@ namespace Welvidor.SymbolUtils.Creation
                         }
                     }
                 }
-                // Removes the parameters Att(i) to Att9 that were not used. The lookup result is
-                // passed straight to RemoveParameter.
+                // Removes the parameters Att(i) to Att9 that were not used; a slot that the
+                // family does not have is passed over.
                 for (num2 = i; num2 < 10; num2 = (short)(num2 + 1))
                 {
                     textParameter2 = "Att" + num2;
                     parameter = this.m_familyDocument.FamilyManager.get_Parameter(textParameter2);
-                    this.m_familyDocument.FamilyManager.RemoveParameter(parameter);
+                    if (!object.ReferenceEquals(parameter, null))
+                    {
+                        this.m_familyDocument.FamilyManager.RemoveParameter(parameter);
+                    }
                 }
                 strat = trans.commit();
             }

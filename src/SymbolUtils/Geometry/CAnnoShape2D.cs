@@ -329,8 +329,18 @@ namespace Welvidor.SymbolUtils.Geometry
                     intersectPoint = intersectPoint12;
 
                 // When no sides cross, the quad is split along the diagonal 2-0 into two
-                // triangles.
-                if (result01 && result12)
+                // triangles, or along 1-3 when points 1 and 3 are not on opposite sides of 2-0,
+                // since then corner 1 or 3 is reflex and 2-0 runs outside the quad.
+                XYZ diagonal = endPoint2.Subtract(endPoint0);
+                bool isDiagonal20Inside = diagonal.CrossProduct(endPoint1.Subtract(endPoint0)).Z * diagonal.CrossProduct(endPoint3.Subtract(endPoint0)).Z < 0;
+                if (result01 && result12 && !isDiagonal20Inside)
+                {
+                    if (newFilledPolyLine(endPoint1, endPoint2, endPoint3) && newFilledPolyLine(endPoint3, endPoint0, endPoint1))
+                        return true;
+                    else
+                        return false;
+                }
+                else if (result01 && result12)
                 {
                     if (newFilledPolyLine(endPoint0, endPoint1, endPoint2) && newFilledPolyLine(endPoint2, endPoint3, endPoint0))
                         return true;
@@ -488,7 +498,17 @@ namespace Welvidor.SymbolUtils.Geometry
                 else
                     intersectPoint = intersectPoint12;
 
-                if (result01 && result12)
+                // As in newFilledPolyLine, the quad is split along 1-3 when 2-0 runs outside it.
+                XYZ diagonal = endPoint2.Subtract(endPoint0);
+                bool isDiagonal20Inside = diagonal.CrossProduct(endPoint1.Subtract(endPoint0)).Z * diagonal.CrossProduct(endPoint3.Subtract(endPoint0)).Z < 0;
+                if (result01 && result12 && !isDiagonal20Inside)
+                {
+                    if (newFilledPolyLineBYLine(endPoint1, endPoint2, endPoint3, ScaleFactor) && newFilledPolyLineBYLine(endPoint3, endPoint0, endPoint1, ScaleFactor))
+                        return true;
+                    else
+                        return false;
+                }
+                else if (result01 && result12)
                 {
                     if (newFilledPolyLineBYLine(endPoint0, endPoint1, endPoint2, ScaleFactor) && newFilledPolyLineBYLine(endPoint2, endPoint3, endPoint0, ScaleFactor))
                         return true;
@@ -563,6 +583,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             CBase2D sec = null;
             CBase2D sec2 = null;
+            CBase2D sec3 = null;
             Boolean secBo = false;
 
             Arc AnArc = null;
@@ -573,12 +594,13 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 sec = new CBase2D();
                 sec2 = new CBase2D();
+                sec3 = new CBase2D();
 
                 sec.rvtApp = m_revitApp;
 
                 // Below pi, one arc is drawn plus the triangle between the center and the arc
-                // ends. Otherwise the arc is drawn in two parts split at pi, since one arc is not
-                // used for that span.
+                // ends. Otherwise the arc is drawn in two halves split at half the angle, since
+                // one arc is not used for that span, and each half gets its own triangle.
                 if (angle < CUnit.pi)
                 {
                     secBo = sec.newArc(centerPoint, radius, 0, angle, xAxis, yAxis);
@@ -598,19 +620,22 @@ namespace Welvidor.SymbolUtils.Geometry
                 }
                 else
                 {
-                    secBo = sec.newArc(centerPoint, radius, 0, CUnit.pi, xAxis, yAxis);
+                    double halfAngle = angle / 2;
+                    secBo = sec.newArc(centerPoint, radius, 0, halfAngle, xAxis, yAxis);
                     if (secBo)
                     {
-                        secBo = sec.newArc(centerPoint, radius, CUnit.pi, angle, xAxis, yAxis);
+                        secBo = sec.newArc(centerPoint, radius, halfAngle, angle, xAxis, yAxis);
 
                         //get arc.endPoint
-                        AnArc = Autodesk.Revit.DB.Arc.Create(centerPoint, radius, CUnit.pi, angle,
+                        AnArc = Autodesk.Revit.DB.Arc.Create(centerPoint, radius, 0d, angle,
                                            xAxis, yAxis);
                         if (AnArc != null)
                         {
-                            // For a span past pi, the fill triangle uses only the arc from pi to
-                            // angle. The part from 0 to pi gets no fill lines.
-                            sec2 = filledTringle(centerPoint, AnArc.get_EndPoint(0), AnArc.get_EndPoint(1), ScaleFactor);
+                            // The two fill triangles meet at the arc's middle point, so the span
+                            // from 0 to angle is filled whole.
+                            XYZ midPoint = AnArc.Evaluate(0.5, true);
+                            sec2 = filledTringle(centerPoint, AnArc.get_EndPoint(0), midPoint, ScaleFactor);
+                            sec3 = filledTringle(centerPoint, midPoint, AnArc.get_EndPoint(1), ScaleFactor);
                         }
                         else
                         {
@@ -627,11 +652,15 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 // Shapes are added only when the arcs succeed and the fill triangle has curves.
                 // sec2 is null when filledTringle fails, and then this test throws and the catch
-                // records the error.
+                // records the error. sec3 holds curves only for a span of pi or more.
                 if (secBo && !(sec2.curves.IsEmpty))
                 {
                     m_shapes.Add(sec.curves);
                     m_shapes.Add(sec2.curves);
+                    if (!(sec3.curves.IsEmpty))
+                    {
+                        m_shapes.Add(sec3.curves);
+                    }
                     return true;
                 }
                 else

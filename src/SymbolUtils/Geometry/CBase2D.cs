@@ -76,14 +76,6 @@ namespace Welvidor.SymbolUtils.Geometry
             {
                 mmToFeet = new CUnit();
                 currentCurve = null;
-                if (startAngle >= endAngle)
-                {
-                    // For start 1.5π and end 0.5π, the start becomes -0.5π, which gives a sweep of
-                    // π.
-                    startAngle -= 6.2831853071795862d;
-                }
-
-
                 // A single correction brings an angle back into the range -2π to 2π only when it
                 // lies within one extra turn of it.
                 if (startAngle < -6.2831853071795862d)
@@ -102,6 +94,14 @@ namespace Welvidor.SymbolUtils.Geometry
                 else if (endAngle > 6.2831853071795862d)
                 {
                     endAngle -= 6.2831853071795862d;
+                }
+
+                // The wrap comes after the folding, so that a folded end is wrapped too.
+                if (startAngle >= endAngle)
+                {
+                    // For start 1.5π and end 0.5π, the start becomes -0.5π, which gives a sweep of
+                    // π.
+                    startAngle -= 6.2831853071795862d;
                 }
 
                 xAxis = xAxis.Normalize();
@@ -149,9 +149,8 @@ namespace Welvidor.SymbolUtils.Geometry
                 double dist2;
                 double dist3 = pointOnArc.DistanceTo(endPoint1);
                 dist2 = pointOnArc.DistanceTo(endPoint0);
-                  // The distances are in millimetres but are compared against 0.2 mm converted to
-                  // feet, so the limit works as roughly 0.00066 mm.
-                  if(dist1 > CUnit.mmTofeet(0.2) && dist3 > CUnit.mmTofeet(0.2) && dist2 > CUnit.mmTofeet(0.2))
+                  // The distances are in millimetres and are compared against 0.2 mm.
+                  if(dist1 > 0.2 && dist3 > 0.2 && dist2 > 0.2)
                 {
                     curve1 = Arc.Create(mmToFeet.mmTofeetXYZ(endPoint0), mmToFeet.mmTofeetXYZ(endPoint1), mmToFeet.mmTofeetXYZ(pointOnArc));
                 }
@@ -209,8 +208,8 @@ namespace Welvidor.SymbolUtils.Geometry
             return false;
         }
         /// <summary>
-        /// The angle range is folded first and the wrap applied last, the reverse of the order in
-        /// newArc. Both radii times the sweep must exceed 0.2.
+        /// The angle range is folded first and the wrap applied last, as in newArc. Both radii
+        /// times the sweep must exceed 0.2.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public bool newEllipse(XYZ centerPoint, double radiusX, double radiusY, XYZ xVec, XYZ yVec, double startAngle, double endAngle)
@@ -287,9 +286,8 @@ namespace Welvidor.SymbolUtils.Geometry
             {
                 mmToFeet = new CUnit();
                 double distance = endPoint0.DistanceTo(endPoint1);
-                // The distance is in millimetres but compared against 0.25 mm converted to feet,
-                // so only near-identical points are rejected.
-                if(distance > CUnit.mmTofeet(0.25))
+                // The distance is in millimetres and is compared against 0.25 mm.
+                if(distance > 0.25)
                 {
                     curve1 = Line.CreateBound(mmToFeet.mmTofeetXYZ(endPoint0), mmToFeet.mmTofeetXYZ(endPoint1));
 
