@@ -41,12 +41,12 @@ namespace Welvidor.RevitCommonUtils
     {
       if (this.m_ductSize != null)
       {
-        Module1.delete((void*)this.m_ductSize);
+        Module1.delete(this.m_ductSize);
       }
       if (this.m_airArrowSymbol != null)
       {
         CMcSymbolModel* airArrowSymbol = this.m_airArrowSymbol;
-        void*           deleted;
+        void* deleted;
         if (airArrowSymbol != null)
         {
           deleted = Module1.deleteSymbolModel(airArrowSymbol, 1U);
@@ -62,8 +62,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        CQpdDuctSize* ductSize = this.m_ductSize;
-        return ductSize;
+        return this.m_ductSize;
       }
     }
 
@@ -75,8 +74,7 @@ namespace Welvidor.RevitCommonUtils
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        bool hexDataForAllSizes = false;
-        return hexDataForAllSizes;
+        return false;
       }
     }
 
@@ -84,8 +82,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        CMcSymbolModel* airArrowSymbol = this.m_airArrowSymbol;
-        return airArrowSymbol;
+        return this.m_airArrowSymbol;
       }
     }
 
@@ -111,7 +108,7 @@ namespace Welvidor.RevitCommonUtils
       }
       // Counted first so that every duct connector gets the same flow parameter name. Connectors
       // outside 201 to 259 are not counted.
-      int           ductConnectorCount   = 0;
+      int ductConnectorCount = 0;
       foreach (CRevFamilyConnector connector in m_rfaConnectors)
       {
         if (connector.qmdTypeID >= 201 && connector.qmdTypeID <= 259)
@@ -121,7 +118,7 @@ namespace Welvidor.RevitCommonUtils
       }
       foreach (CRevFamilyConnector connector in m_rfaConnectors)
       {
-        string   suffix;
+        string suffix;
         if (index == 0)
         {
           suffix = "";
@@ -164,7 +161,7 @@ namespace Welvidor.RevitCommonUtils
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(0));
             if (!this.isParametric)
             {
-              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
           if (this.m_rfaParams.Contains("MC_B" + suffix))
@@ -172,22 +169,22 @@ namespace Welvidor.RevitCommonUtils
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(1));
             if (!this.isParametric)
             {
-              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
-              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix, DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
           // A single duct connector binds to Flow, and several bind to Flow_Per_Connector. With
           // zero duct connectors this loop body never runs.
           if (1 == ductConnectorCount)
           {
-            connector.connectorParamsAdd(DuctFlowParam, "Flow",                   AirflowType, AirflowGroup, true);
+            connector.connectorParamsAdd(DuctFlowParam, "Flow", AirflowType, AirflowGroup, true);
           }
           if (ductConnectorCount > 1)
           {
-            connector.connectorParamsAdd(DuctFlowParam, "Flow_Per_Connector",                   AirflowType, AirflowGroup, true);
+            connector.connectorParamsAdd(DuctFlowParam, "Flow_Per_Connector", AirflowType, AirflowGroup, true);
           }
-          connector.holderParamsAdd("concLocR", "concLocR" + suffix, ParameterType.Length, HolderGroup,    false);
-          connector.holderParamsAdd("concLocTheta", "concLocTheta" + suffix,        ParameterType.Angle, HolderGroup, false);
+          connector.holderParamsAdd("concLocR", "concLocR" + suffix, ParameterType.Length, HolderGroup, false);
+          connector.holderParamsAdd("concLocTheta", "concLocTheta" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concLocPhi", "concLocPhi" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concDirTheta", "concDirTheta" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concDirPhi", "concDirPhi" + suffix, ParameterType.Angle, HolderGroup, false);

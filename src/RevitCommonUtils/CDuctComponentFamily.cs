@@ -39,11 +39,11 @@ namespace Welvidor.RevitCommonUtils
     {
       if (this.m_ductSize != null)
       {
-        Module1.delete((void*)this.m_ductSize);
+        Module1.delete(this.m_ductSize);
       }
       if (this.m_shapeSize != null)
       {
-        Module1.delete((void*)this.m_shapeSize);
+        Module1.delete(this.m_shapeSize);
       }
     }
 
@@ -51,8 +51,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        CQpdDuctSize* ductSize = this.m_ductSize;
-        return ductSize;
+        return this.m_ductSize;
       }
     }
 
@@ -60,8 +59,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        CQpdSize* shapeSize = this.m_shapeSize;
-        return shapeSize;
+        return this.m_shapeSize;
       }
     }
 
@@ -102,7 +100,7 @@ namespace Welvidor.RevitCommonUtils
       // Suffixes start at 1 when there are several connectors, and are empty for a single one.
       foreach (CRevFamilyConnector connector in this.m_rfaConnectors)
       {
-        string   suffix;
+        string suffix;
         if (index == 0)
         {
           suffix = "";
@@ -120,22 +118,22 @@ namespace Welvidor.RevitCommonUtils
           connector.connectorParamsAdd(FlowConfigurationParam, new CRevParamValue(0));
           // Substring match on the parameter string. If both shape names are present, both shape
           // values are added.
-          if (base.m_rfaParams.Contains("MC_R" + suffix))
+          if (this.m_rfaParams.Contains("MC_R" + suffix))
           {
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(0));
             // Only non-parametric families bind size parameters.
-            if (!base.isParametric)
+            if (!this.isParametric)
             {
-              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
-          if (base.m_rfaParams.Contains("MC_B" + suffix))
+          if (this.m_rfaParams.Contains("MC_B" + suffix))
           {
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(1));
-            if (!base.isParametric)
+            if (!this.isParametric)
             {
-              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
-              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix, DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
           connector.holderParamsAdd("concLocR", "concLocR" + suffix, ParameterType.Length, HolderGroup, false);
@@ -188,9 +186,9 @@ namespace Welvidor.RevitCommonUtils
       {
         // Dividing millimetres by 304.8 gives feet, Revit's internal length unit, so 609.6 mm
         // becomes 2.0. The three floats are length, width and height, in that order.
-        StaticUtils.setParameter(symbol, *(float*)this.shapeSize / 304.8, "magi_length");
-        StaticUtils.setParameter(symbol, *((float*)this.shapeSize + 1) / 304.8,         "magi_width");
-        StaticUtils.setParameter(symbol, *((float*)this.shapeSize + 2) / 304.8,                           "magi_height");
+        StaticUtils.setParameter(symbol, this.shapeSize->length / 304.8, "magi_length");
+        StaticUtils.setParameter(symbol, this.shapeSize->width / 304.8, "magi_width");
+        StaticUtils.setParameter(symbol, this.shapeSize->height / 304.8, "magi_height");
       }
       bool result = true;
       return result;

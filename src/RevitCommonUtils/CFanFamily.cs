@@ -47,11 +47,11 @@ namespace Welvidor.RevitCommonUtils
         {
           // setConnectorParams compares m_rfaCategory with 103 literally, so this value and that
           // test must change together.
-          base.m_rfaCategory = 103;
+          this.m_rfaCategory = 103;
         }
         else
         {
-          base.m_rfaCategory = 220;
+          this.m_rfaCategory = 220;
         }
         result = true;
       }
@@ -67,7 +67,7 @@ namespace Welvidor.RevitCommonUtils
     {
       if (this.m_ductSize != null)
       {
-        Module1.delete((void*)this.m_ductSize);
+        Module1.delete(this.m_ductSize);
       }
     }
 
@@ -75,8 +75,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        CQpdDuctSize* ductSize = this.m_ductSize;
-        return ductSize;
+        return this.m_ductSize;
       }
     }
 
@@ -106,7 +105,7 @@ namespace Welvidor.RevitCommonUtils
       }
       foreach (CRevFamilyConnector connector in this.m_rfaConnectors)
       {
-        string   suffix;
+        string suffix;
         if (index == 0)
         {
           suffix = "";
@@ -121,7 +120,7 @@ namespace Welvidor.RevitCommonUtils
         {
           connector.creationMethod = CConnectorCreationMethod.PositionDirectionParameterized;
           connector.mepDiscipline = CMepDiscipline.Duct;
-          if (base.m_rfaCategory == 103)
+          if (this.m_rfaCategory == 103)
           {
             connector.dSystemType = GlobalDuctSystem;
             connector.connectorParamsAdd(FlowDirectionParam, new CRevParamValue(0));
@@ -135,29 +134,29 @@ namespace Welvidor.RevitCommonUtils
           connector.connectorParamsAdd(FlowConfigurationParam, new CRevParamValue(0));
           // Contains is a substring test, so MC_R1 also matches MC_R12. If both MC_R and MC_B are
           // present, a second profile shape value is added.
-          if (base.m_rfaParams.Contains("MC_R" + suffix))
+          if (this.m_rfaParams.Contains("MC_R" + suffix))
           {
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(0));
             // Parametric families get their size from elsewhere, so only the shape is set here and
             // no size parameter is bound.
-            if (!base.isParametric)
+            if (!this.isParametric)
             {
-              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
-          if (base.m_rfaParams.Contains("MC_B" + suffix))
+          if (this.m_rfaParams.Contains("MC_B" + suffix))
           {
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(1));
-            if (!base.isParametric)
+            if (!this.isParametric)
             {
-              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
-              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix, DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
           // Holder parameters place and aim the connector through the XYZconnectorHolder family,
           // as position, direction and two angle pairs.
-          connector.holderParamsAdd("concLocR", "concLocR" + suffix, ParameterType.Length, HolderGroup,    false);
-          connector.holderParamsAdd("concLocTheta", "concLocTheta" + suffix,        ParameterType.Angle, HolderGroup, false);
+          connector.holderParamsAdd("concLocR", "concLocR" + suffix, ParameterType.Length, HolderGroup, false);
+          connector.holderParamsAdd("concLocTheta", "concLocTheta" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concLocPhi", "concLocPhi" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concDirTheta", "concDirTheta" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concDirPhi", "concDirPhi" + suffix, ParameterType.Angle, HolderGroup, false);
@@ -171,19 +170,19 @@ namespace Welvidor.RevitCommonUtils
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool setSymbolParameters(FamilySymbol symbol)
     {
-      int num = 0;
-      StaticUtils.getParameter(symbol, ref num, "magiFlags");
+      int flags = 0;
+      StaticUtils.getParameter(symbol, ref flags, "magiFlags");
       // Bits are ORed into the flags already on the symbol, so existing bits are kept and running
       // this again adds nothing new.
       if (this.deviceType.CompareTo("ROOFFAN") == 0)
       {
-        num |= 4;
+        flags |= 4;
       }
       else if (this.deviceType.CompareTo("DUCTFAN") == 0)
       {
-        num |= 2;
+        flags |= 2;
       }
-      StaticUtils.setParameter(symbol, num, "magiFlags");
+      StaticUtils.setParameter(symbol, flags, "magiFlags");
       return true;
     }
 

@@ -50,8 +50,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        string deviceType = this.m_deviceType;
-        return deviceType;
+        return this.m_deviceType;
       }
     }
 
@@ -60,8 +59,7 @@ namespace Welvidor.RevitCommonUtils
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        bool isParametric = this.m_isParametric;
-        return isParametric;
+        return this.m_isParametric;
       }
     }
 
@@ -69,8 +67,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        int rfaCategory = this.m_rfaCategory;
-        return rfaCategory;
+        return this.m_rfaCategory;
       }
     }
 
@@ -78,8 +75,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        string rfaParams = this.m_rfaParams;
-        return rfaParams;
+        return this.m_rfaParams;
       }
     }
 
@@ -87,8 +83,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        List<CRevFamilyConnector> rfaConnectors = this.m_rfaConnectors;
-        return rfaConnectors;
+        return this.m_rfaConnectors;
       }
     }
 
@@ -96,8 +91,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        List<CBuiltInParam> builtInFamilyParams = this.m_builtInFamilyParams;
-        return builtInFamilyParams;
+        return this.m_builtInFamilyParams;
       }
     }
 
@@ -105,8 +99,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        List<CFamilyParameter> familyParams = this.m_familyParams;
-        return familyParams;
+        return this.m_familyParams;
       }
     }
 
@@ -115,8 +108,7 @@ namespace Welvidor.RevitCommonUtils
       [return: MarshalAs(UnmanagedType.U1)]
       get
       {
-        bool hexDataForAllSizes = true;
-        return hexDataForAllSizes;
+        return true;
       }
     }
 

@@ -16,8 +16,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        int valueInt = this.m_valueInt;
-        return valueInt;
+        return this.m_valueInt;
       }
     }
   }

@@ -40,7 +40,7 @@ namespace Welvidor.RevitCommonUtils
     {
       if (this.m_ductSize != null)
       {
-        Module1.delete((void*)this.m_ductSize);
+        Module1.delete(this.m_ductSize);
       }
     }
 
@@ -48,8 +48,7 @@ namespace Welvidor.RevitCommonUtils
     {
       get
       {
-        CQpdDuctSize* ductSize = this.m_ductSize;
-        return ductSize;
+        return this.m_ductSize;
       }
     }
 
@@ -76,7 +75,7 @@ namespace Welvidor.RevitCommonUtils
       }
       foreach (CRevFamilyConnector connector in this.m_rfaConnectors)
       {
-        string   suffix;
+        string suffix;
         if (index == 0)
         {
           suffix = "";
@@ -121,30 +120,30 @@ namespace Welvidor.RevitCommonUtils
           }
           // Substring match on the parameter string, so MC_R1 is also found inside MC_R10. Both
           // shapes can be added if both names appear.
-          if (base.m_rfaParams.Contains("MC_R" + suffix))
+          if (this.m_rfaParams.Contains("MC_R" + suffix))
           {
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(0));
             // Size parameters are bound only for non-parametric families.
-            if (!base.isParametric)
+            if (!this.isParametric)
             {
-              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(RadiusParam, "MC_R" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
-          if (base.m_rfaParams.Contains("MC_B" + suffix))
+          if (this.m_rfaParams.Contains("MC_B" + suffix))
           {
             connector.connectorParamsAdd(ProfileShapeParam, new CRevParamValue(1));
-            if (!base.isParametric)
+            if (!this.isParametric)
             {
-              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
-              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix,                  DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(WidthParam, "MC_B" + suffix, DuctSizeType, ConnectorSizeGroup, false);
+              connector.connectorParamsAdd(HeightParam, "MC_H" + suffix, DuctSizeType, ConnectorSizeGroup, false);
             }
           }
           // Here the flow configuration is added after the shape parameters, not before them as in
           // the other families. Check whether connectorParamsAdd is order-sensitive before moving
           // it.
           connector.connectorParamsAdd(FlowConfigurationParam, new CRevParamValue(0));
-          connector.holderParamsAdd("concLocR", "concLocR" + suffix, ParameterType.Length, HolderGroup,    false);
-          connector.holderParamsAdd("concLocTheta", "concLocTheta" + suffix,        ParameterType.Angle, HolderGroup, false);
+          connector.holderParamsAdd("concLocR", "concLocR" + suffix, ParameterType.Length, HolderGroup, false);
+          connector.holderParamsAdd("concLocTheta", "concLocTheta" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concLocPhi", "concLocPhi" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concDirTheta", "concDirTheta" + suffix, ParameterType.Angle, HolderGroup, false);
           connector.holderParamsAdd("concDirPhi", "concDirPhi" + suffix, ParameterType.Angle, HolderGroup, false);
@@ -161,26 +160,26 @@ namespace Welvidor.RevitCommonUtils
     /// </summary>
     public override unsafe void addFamilyParams(CQbase* qb)
     {
-      CFamilyParameter cFamilyParameter = null;
-      CFamilyParameter cFamilyParameter2 = null;
-      CFamilyParameter cFamilyParameter3 = null;
-      CFamilyParameter cFamilyParameter4 = null;
-      cFamilyParameter = new CFamilyParameter("fan_flow_supply", AirflowType, false);
-      cFamilyParameter.group = AirflowGroup;
-      cFamilyParameter.valueDouble = 0.0;
-      this.m_familyParams.Add(cFamilyParameter);
-      cFamilyParameter2 = new CFamilyParameter("fan_flow_exhaust", AirflowType, false);
-      cFamilyParameter2.group = AirflowGroup;
-      cFamilyParameter2.valueDouble = 0.0;
-      this.m_familyParams.Add(cFamilyParameter2);
-      cFamilyParameter3 = new CFamilyParameter("fan_pressure_supply", PressureType, false);
-      cFamilyParameter3.group = AirflowGroup;
-      cFamilyParameter3.valueDouble = 0.0;
-      this.m_familyParams.Add(cFamilyParameter3);
-      cFamilyParameter4 = new CFamilyParameter("fan_pressure_exhaust", PressureType, false);
-      cFamilyParameter4.group = AirflowGroup;
-      cFamilyParameter4.valueDouble = 0.0;
-      this.m_familyParams.Add(cFamilyParameter4);
+      CFamilyParameter flowSupplyParam = null;
+      CFamilyParameter flowExhaustParam = null;
+      CFamilyParameter pressureSupplyParam = null;
+      CFamilyParameter pressureExhaustParam = null;
+      flowSupplyParam = new CFamilyParameter("fan_flow_supply", AirflowType, false);
+      flowSupplyParam.group = AirflowGroup;
+      flowSupplyParam.valueDouble = 0.0;
+      this.m_familyParams.Add(flowSupplyParam);
+      flowExhaustParam = new CFamilyParameter("fan_flow_exhaust", AirflowType, false);
+      flowExhaustParam.group = AirflowGroup;
+      flowExhaustParam.valueDouble = 0.0;
+      this.m_familyParams.Add(flowExhaustParam);
+      pressureSupplyParam = new CFamilyParameter("fan_pressure_supply", PressureType, false);
+      pressureSupplyParam.group = AirflowGroup;
+      pressureSupplyParam.valueDouble = 0.0;
+      this.m_familyParams.Add(pressureSupplyParam);
+      pressureExhaustParam = new CFamilyParameter("fan_pressure_exhaust", PressureType, false);
+      pressureExhaustParam.group = AirflowGroup;
+      pressureExhaustParam.valueDouble = 0.0;
+      this.m_familyParams.Add(pressureExhaustParam);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -209,27 +208,27 @@ namespace Welvidor.RevitCommonUtils
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool setSymbolParameters(FamilySymbol symbol)
     {
-      int    num   = 0;
-      StaticUtils.getParameter(symbol, ref  num, "magiFlags");
+      int flags = 0;
+      StaticUtils.getParameter(symbol, ref flags, "magiFlags");
       // Exactly one bit is set per recognised AHU device type, ORed into the existing flags.
       // Unknown types leave the flags unchanged but still write them back.
       if (this.deviceType.CompareTo("AHU_ANY_2") == 0)
       {
-        num |= 8;
+        flags |= 8;
       }
       else if (this.deviceType.CompareTo("AHU_SUP") == 0)
       {
-        num |= 16;
+        flags |= 16;
       }
       else if (this.deviceType.CompareTo("AHU_EXH") == 0)
       {
-        num |= 32;
+        flags |= 32;
       }
       else if (this.deviceType.CompareTo("AHU_SUP_EXH") == 0)
       {
-        num |= 64;
+        flags |= 64;
       }
-      StaticUtils.setParameter(symbol, num, "magiFlags");
+      StaticUtils.setParameter(symbol, flags, "magiFlags");
       return true;
     }
 

@@ -68,9 +68,9 @@ namespace Welvidor.RevitCommonUtils
     {
       if ((flag & 1U) != 0)
       {
-        Module1.delete((void*)model);
+        Module1.delete(model);
       }
-      return (void*)model;
+      return model;
     }
   }
 }
