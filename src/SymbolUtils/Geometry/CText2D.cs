@@ -1,12 +1,4 @@
 using System.Collections.Generic;
-using System.Windows;
-using System.Windows.Media;
-using System.Windows.Threading;
-using System.Windows.Forms;
-using System.Windows.Media.Media3D;
-using System.Xml.Serialization;
-using System.Xml.XPath;
-using Microsoft.Win32;
 
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
