@@ -121,7 +121,7 @@ public class SymbolGeometryTests
 
         // 3-4-5 triangle: incircle at (1, 1) with radius 1, touching the sides at (1, 0), (1.8, 1.6) and (0, 1).
         near(mm(1, 1), triangle.centerOfIncentralCircle(mm(0, 0), mm(4, 0), mm(0, 3)));
-        Assert.Equal(1.0, triangle.radiusOfIncenralCicle(mm(0, 0), mm(4, 0), mm(0, 3)), 9);
+        Assert.Equal(1.0, triangle.radiusOfIncentralCircle(mm(0, 0), mm(4, 0), mm(0, 3)), 9);
         List<XYZ> arcs = triangle.calcThreeArcs(mm(0, 0), mm(4, 0), mm(0, 3));
         near(mm(1, 0), arcs[0]);
         near(mm(1.6, 1.8), arcs[1]);

@@ -35,7 +35,7 @@ namespace Welvidor.SymbolUtils.Creation
         //Store a list of curve loop
         private List<CurveArrArray> m_2DShapes;
         //Scale factor
-        private short m_scalFactor;
+        private short m_scaleFactor;
         /// <summary>
         /// Passed unchanged to every scaling call together with the scale factor.
         /// </summary>
@@ -48,7 +48,7 @@ namespace Welvidor.SymbolUtils.Creation
         {
             this.m_familyDocument = familyDocument;
             this.m_isAirArrow = isAirArrow;
-            this.m_scalFactor = scaleFactor;
+            this.m_scaleFactor = scaleFactor;
             this.m_util = new CSupport();
         }
 
@@ -56,8 +56,7 @@ namespace Welvidor.SymbolUtils.Creation
         {
             get
             {
-                int errCount = this.m_errCount;
-                return errCount;
+                return this.m_errCount;
             }
         }
 
@@ -65,8 +64,7 @@ namespace Welvidor.SymbolUtils.Creation
         {
             get
             {
-                string errInfo = this.m_errorInfo;
-                return errInfo;
+                return this.m_errorInfo;
             }
         }
 
@@ -78,13 +76,12 @@ namespace Welvidor.SymbolUtils.Creation
         public bool createDetailCurves(CurveArray curveArr)
         {
             Transaction trans = null;
-            bool sucess;
+            bool success;
             System.Collections.IEnumerator enumerator;
             View currView = null;
             DetailCurveArray newCurveArray = null;
             trans = new Transaction(this.m_familyDocument, "Family Document 01");
             Autodesk.Revit.DB.DetailCurve current = null;
-            System.Exception exception = null;
             this.creationFamily = this.m_familyDocument.FamilyCreate;
             this.m_util = new CSupport();
             enumerator = null;
@@ -94,7 +91,7 @@ namespace Welvidor.SymbolUtils.Creation
             {
                 trans.start();
                 // With a scale factor of 4 the factor is 0.25, so a 40 mm line becomes 10 mm.
-                double factor = 1d / ((double)this.m_scalFactor);
+                double factor = 1d / this.m_scaleFactor;
                 curveArr = this.m_util.getScaledCurves(curveArr, factor, this.m_isAirArrow, false);
                 currView = this.getView();
                 newCurveArray = null;
@@ -106,9 +103,8 @@ namespace Welvidor.SymbolUtils.Creation
                         // roll back and returns that result instead of throwing.
                         newCurveArray = this.creationFamily.NewDetailCurveArray(currView, curveArr);
                     }
-                    catch (Exception exception1)
+                    catch (Exception exception)
                     {
-                        exception = exception1;
                         this.m_errorInfo = exception.Message;
                         this.m_errCount++;
                     }
@@ -150,21 +146,21 @@ namespace Welvidor.SymbolUtils.Creation
                 {
                     if (newCurveArray.Size != 0)
                     {
-                        sucess = trans.commit();
-                        return sucess;
+                        success = trans.commit();
+                        return success;
                     }
 
-                    sucess = trans.rollBack();
-                    return sucess;
+                    success = trans.rollBack();
+                    return success;
                 }
 
-                sucess = trans.rollBack();
-                return sucess;
+                success = trans.rollBack();
+                return success;
             }
 
-            sucess = trans.rollBack();
+            success = trans.rollBack();
 
-            return sucess;
+            return success;
         }
 
         /// <summary>
@@ -177,13 +173,12 @@ namespace Welvidor.SymbolUtils.Creation
             Transaction trans = null;
             bool status;
             System.Collections.IEnumerator enumerator;
-            Element FlRegType = null;
-            bool multyloopStatus;
+            Element filledRegionType = null;
+            bool multiLoopStatus;
             CurveLoop newCurveLoop;
             List<CurveLoop> curveloop;
             List<Element> filledRegionTypes;
 
-            Exception exception1;
             string currError;
             CurveArray curveLoopArr;
             Autodesk.Revit.DB.CurveArrArray currCurveLoops = null;
@@ -200,7 +195,7 @@ namespace Welvidor.SymbolUtils.Creation
             this.m_util = new CSupport();
             if (curveArrArr.Count > 0)
             {
-                factor = 1d / ((double)this.m_scalFactor);
+                factor = 1d / this.m_scaleFactor;
                 trans.start();
 
                 View currView = this.getView();
@@ -211,11 +206,11 @@ namespace Welvidor.SymbolUtils.Creation
                 {
                     // Only the first type found is used, so every region created here shares that
                     // type.
-                    FlRegType = filledRegionTypes[0];
+                    filledRegionType = filledRegionTypes[0];
                 }
                 // Only the outcome of the last region counts: one late failure sets this back to
                 // false and rolls back earlier regions that succeeded.
-                multyloopStatus = false;
+                multiLoopStatus = false;
 
                 foreach (var c in curveArrArr)
                 {
@@ -258,18 +253,17 @@ namespace Welvidor.SymbolUtils.Creation
                     // Without a view or a region type nothing can be drawn, so the whole
                     // transaction is rolled back at once.
                     if (object.ReferenceEquals(currView, null) == false
-                        && object.ReferenceEquals(FlRegType, null) == false)
+                        && object.ReferenceEquals(filledRegionType, null) == false)
                     {
                         try
                         {
-                            Autodesk.Revit.DB.FilledRegion.Create(this.m_familyDocument,FlRegType.Id,currView.Id,curveloop);
-                            multyloopStatus = true;
+                            Autodesk.Revit.DB.FilledRegion.Create(this.m_familyDocument,filledRegionType.Id,currView.Id,curveloop);
+                            multiLoopStatus = true;
                         }
                         catch (Exception exception)
                         {
-                            exception1 = exception;
-                            multyloopStatus = false;
-                            this.m_errorInfo = exception1.Message;
+                            multiLoopStatus = false;
+                            this.m_errorInfo = exception.Message;
                             this.m_errCount++;
                         }
                     }
@@ -281,7 +275,7 @@ namespace Welvidor.SymbolUtils.Creation
 
                 }
 
-                if (multyloopStatus)
+                if (multiLoopStatus)
                 {
                     status = trans.commit();
                 }
@@ -307,7 +301,7 @@ namespace Welvidor.SymbolUtils.Creation
         {
             Transaction trans = null;
             Autodesk.Revit.DB.View currView = null;
-            Autodesk.Revit.DB.TextNoteType noteTypeArray;
+            Autodesk.Revit.DB.TextNoteType noteType;
             TextNoteCreationData textNoteData = null;
             short count;
             Autodesk.Revit.DB.TextNote newTextNote = null;
@@ -322,7 +316,7 @@ namespace Welvidor.SymbolUtils.Creation
                 && textNoteDataList.Count > 0)
             {
                 trans.start();
-                noteTypeArray = null;
+                noteType = null;
                 count = 1;
                 bool textNoteCreated = false;
                 if (textNoteDataList.Count > 0 && !object.ReferenceEquals(currView, null))
@@ -352,24 +346,24 @@ namespace Welvidor.SymbolUtils.Creation
                                 // The first note renames the type it was created with; every later
                                 // note duplicates the current type under a new name, so each note
                                 // ends up with its own type.
-                                if (object.ReferenceEquals(noteTypeArray, null))
+                                if (object.ReferenceEquals(noteType, null))
                                 {
-                                    noteTypeArray = newTextNote.TextNoteType;
-                                    noteTypeArray.Name = "Type " + count + " " + dia + " mm";
+                                    noteType = newTextNote.TextNoteType;
+                                    noteType.Name = "Type " + count + " " + dia + " mm";
                                     // Sets the type's size parameter to the note's size and the
                                     // second parameter to 1.
-                                    StaticUtils.setParameter(noteTypeArray, textNoteData.textSize, (Autodesk.Revit.DB.BuiltInParameter)(-1006301));
-                                    StaticUtils.setParameter(noteTypeArray, 1, (Autodesk.Revit.DB.BuiltInParameter)(-1006314));
-                                    newTextNote.TextNoteType = noteTypeArray;
-                                    count = (short)(count + (short)1);
+                                    StaticUtils.setParameter(noteType, textNoteData.textSize, (Autodesk.Revit.DB.BuiltInParameter)(-1006301));
+                                    StaticUtils.setParameter(noteType, 1, (Autodesk.Revit.DB.BuiltInParameter)(-1006314));
+                                    newTextNote.TextNoteType = noteType;
+                                    count = (short)(count + 1);
                                 }
                                 else
                                 {
-                                    noteTypeArray = (Autodesk.Revit.DB.TextNoteType)newTextNote.TextNoteType.Duplicate("Type " + count + " " + dia + " mm");
-                                    StaticUtils.setParameter(noteTypeArray, textNoteData.textSize, (Autodesk.Revit.DB.BuiltInParameter)(-1006301));
-                                    StaticUtils.setParameter(noteTypeArray, 1, (Autodesk.Revit.DB.BuiltInParameter)(-1006314));
-                                    newTextNote.TextNoteType = noteTypeArray;
-                                    count = (short)(count + (short)1);
+                                    noteType = (Autodesk.Revit.DB.TextNoteType)newTextNote.TextNoteType.Duplicate("Type " + count + " " + dia + " mm");
+                                    StaticUtils.setParameter(noteType, textNoteData.textSize, (Autodesk.Revit.DB.BuiltInParameter)(-1006301));
+                                    StaticUtils.setParameter(noteType, 1, (Autodesk.Revit.DB.BuiltInParameter)(-1006314));
+                                    newTextNote.TextNoteType = noteType;
+                                    count = (short)(count + 1);
                                 }
 
                                 // Only the last note decides success, so an earlier failure
@@ -407,21 +401,21 @@ namespace Welvidor.SymbolUtils.Creation
         public bool createLabels(List<CTextAttribute> textAttributeList)
         {
             Transaction trans = null;
-            bool strat;
+            bool status;
 
             Autodesk.Revit.DB.TextElementType fTextType;
             TextElement nText;
             CTextAttribute textAttr;
             short i;
-            short num2;
+            short slot;
             FamilyParameter parameter;
             TextElement textElement;
-            string textParameter2;
+            string slotName;
             trans = new Transaction(this.m_familyDocument, "Family Document 03");
             this.creationFamily = this.m_familyDocument.FamilyCreate;
             fTextType = null;
             textAttr = null;
-            textParameter2 = null;
+            slotName = null;
             parameter = null;
             if (this.m_familyDocument.OwnerFamily.FamilyCategory.Id.IntegerValue == -2000150)
             {
@@ -435,8 +429,8 @@ namespace Welvidor.SymbolUtils.Creation
                         textAttr = text;
                         // The counter only moves forward when a parameter is found, so a missing
                         // slot makes the next item reuse the same name.
-                        textParameter2 = "Att" + i;
-                        parameter = this.m_familyDocument.FamilyManager.get_Parameter(textParameter2);
+                        slotName = "Att" + i;
+                        parameter = this.m_familyDocument.FamilyManager.get_Parameter(slotName);
                         if (!object.ReferenceEquals(parameter, null))
                         {
                             // The parameter is renamed to the tag, so a later lookup by "Att" name
@@ -461,7 +455,7 @@ namespace Welvidor.SymbolUtils.Creation
                             foreach (var element in elementList)
                             {
                                 textElement = (TextElement)element;
-                                if (textElement.Text == textParameter2)
+                                if (textElement.Text == slotName)
                                 {
                                     // The first text element whose text equals the slot name is
                                     // taken as the label of that slot.
@@ -481,14 +475,13 @@ namespace Welvidor.SymbolUtils.Creation
                             {
                                 baseVecAngle = -baseVecAngle;
                             }
-                            XYZ origion = textAttr.origin;
                             Line axis = Autodesk.Revit.DB.Line.CreateUnbound(XYZ.Zero, XYZ.BasisZ);
                             try
                             {
                                 // If no text element matched, nText is null; the error is caught
                                 // here and recorded.
                                 ElementTransformUtils.RotateElement(this.m_familyDocument, nText.Id, axis, baseVecAngle);
-                                ElementTransformUtils.MoveElement(this.m_familyDocument, nText.Id, origion);
+                                ElementTransformUtils.MoveElement(this.m_familyDocument, nText.Id, textAttr.origin);
 
                                 double dia = Math.Round((textAttr.textSize * 304.8), 1);
                                 if (object.ReferenceEquals(fTextType, null))
@@ -519,22 +512,22 @@ namespace Welvidor.SymbolUtils.Creation
                 }
                 // Removes the parameters Att(i) to Att9 that were not used; a slot that the
                 // family does not have is passed over.
-                for (num2 = i; num2 < 10; num2 = (short)(num2 + 1))
+                for (slot = i; slot < 10; slot = (short)(slot + 1))
                 {
-                    textParameter2 = "Att" + num2;
-                    parameter = this.m_familyDocument.FamilyManager.get_Parameter(textParameter2);
+                    slotName = "Att" + slot;
+                    parameter = this.m_familyDocument.FamilyManager.get_Parameter(slotName);
                     if (!object.ReferenceEquals(parameter, null))
                     {
                         this.m_familyDocument.FamilyManager.RemoveParameter(parameter);
                     }
                 }
-                strat = trans.commit();
+                status = trans.commit();
             }
             else
             {
-                strat = false;
+                status = false;
             }
-            return strat;
+            return status;
         }
 
         /// <summary>

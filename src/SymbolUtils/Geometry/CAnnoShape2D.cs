@@ -28,7 +28,6 @@ namespace Welvidor.SymbolUtils.Geometry
             set
             {
                 m_revitApp = value;
-                return;
             }
         }
 
@@ -38,7 +37,6 @@ namespace Welvidor.SymbolUtils.Geometry
             set
             {
                 m_isStatic2D = value;
-                return;
             }
         }
 
@@ -48,7 +46,6 @@ namespace Welvidor.SymbolUtils.Geometry
             set
             {
                 m_isAirArrow = value;
-                return;
             }
         }
 
@@ -56,8 +53,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                int errCnt = m_errCount;
-                return errCnt;
+                return m_errCount;
             }
         }
 
@@ -65,8 +61,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                string errI = m_errorInfo;
-                return errI;
+                return m_errorInfo;
             }
         }
 
@@ -74,8 +69,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                List<CurveArray> shapes = m_shapes;
-                return shapes;
+                return m_shapes;
             }
         }
       
@@ -109,7 +103,7 @@ namespace Welvidor.SymbolUtils.Geometry
                 XYZ centerPoint2D = tg.centerOfIncentralCircle(endPoint0, endPoint1, endPoint2);
 
                 // 2 draw a annular
-                double rd1 = tg.radiusOfIncenralCicle(endPoint0, endPoint1, endPoint2);
+                double rd1 = tg.radiusOfIncentralCircle(endPoint0, endPoint1, endPoint2);
                 // The incircle is drawn first. Its result is not checked, and only the three arc
                 // results decide success.
                 trgl.newCircle(centerPoint2D, rd1);
@@ -166,7 +160,7 @@ namespace Welvidor.SymbolUtils.Geometry
         /// adding it to m_shapes. The caller decides whether to keep it. Exceptions are recorded
         /// here and give null.
         /// </summary>
-        private CBase2D filledTringle(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2, double ScaleFactor)
+        private CBase2D filledTriangle(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2, double scaleFactor)
         {
             CBase2D tri = null;
             XYZ tpf = null;
@@ -206,7 +200,7 @@ namespace Welvidor.SymbolUtils.Geometry
                 }
 
                 // Array an array of uniformly distributed points
-                double minPostDist = 0.03 * ScaleFactor;
+                double minPostDist = 0.03 * scaleFactor;
                 if (m_isAirArrow == true)
                 {
                     // Air arrows use a fixed spacing of 5.0 whatever the scale factor. The value
@@ -269,11 +263,11 @@ namespace Welvidor.SymbolUtils.Geometry
                 }
 
 
-                XYZ[] tmpPLTrWrgl = tg.divideInToTwo(endPoint0, endPoint1, endPoint2).ToArray();
-                Boolean result0 = newFilledPolyLine(tmpPLTrWrgl[0], tmpPLTrWrgl[1], tmpPLTrWrgl[2]);
+                XYZ[] twoTriangles = tg.divideInToTwo(endPoint0, endPoint1, endPoint2).ToArray();
+                Boolean result0 = newFilledPolyLine(twoTriangles[0], twoTriangles[1], twoTriangles[2]);
                 // The second half is built only if the first succeeds. Shapes already added by the
                 // first half stay in m_shapes even when the second half fails.
-                if (result0 && newFilledPolyLine(tmpPLTrWrgl[3], tmpPLTrWrgl[4], tmpPLTrWrgl[5]))
+                if (result0 && newFilledPolyLine(twoTriangles[3], twoTriangles[4], twoTriangles[5]))
                     return true;
                 else
                     return false;
@@ -378,7 +372,7 @@ namespace Welvidor.SymbolUtils.Geometry
         /// Builds a triangle outline plus a fan of straight fill lines and always adds it to
         /// m_shapes when no exception occurs, because tri is never null here.
         /// </summary>
-        public bool newFilledPolyLineBYLine(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2, double ScaleFactor)
+        public bool newFilledPolyLineBYLine(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2, double scaleFactor)
         {
             CBase2D tri = null;
             XYZ tpf = null;
@@ -415,7 +409,7 @@ namespace Welvidor.SymbolUtils.Geometry
                 }
 
                 // Array an array of uniformly distributed points
-                double minPostDist = 0.03 * ScaleFactor;
+                double minPostDist = 0.03 * scaleFactor;
                 if(m_isAirArrow == true)
                 {
                     minPostDist = 5.0; //[mm]
@@ -458,7 +452,7 @@ namespace Welvidor.SymbolUtils.Geometry
             }
         }
 
-        public bool newFilledPolyLineBYLine(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2, XYZ endPoint3, double ScaleFactor)
+        public bool newFilledPolyLineBYLine(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2, XYZ endPoint3, double scaleFactor)
         {
             try
             {
@@ -466,13 +460,13 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 // 0. point3 与点0、1、2的关系判断
                 if (endPoint0.DistanceTo(endPoint1) < 0.1)
-                    return newFilledPolyLineBYLine(endPoint1, endPoint2, endPoint3, ScaleFactor);
+                    return newFilledPolyLineBYLine(endPoint1, endPoint2, endPoint3, scaleFactor);
                 if (endPoint1.DistanceTo(endPoint2) < 0.1)
-                    return newFilledPolyLineBYLine(endPoint0, endPoint2, endPoint3, ScaleFactor);
+                    return newFilledPolyLineBYLine(endPoint0, endPoint2, endPoint3, scaleFactor);
                 if (endPoint2.DistanceTo(endPoint3) < 0.1)
-                    return newFilledPolyLineBYLine(endPoint0, endPoint1, endPoint3, ScaleFactor);
+                    return newFilledPolyLineBYLine(endPoint0, endPoint1, endPoint3, scaleFactor);
                 if (endPoint3.DistanceTo(endPoint0) < 0.1)
-                    return newFilledPolyLineBYLine(endPoint1, endPoint2, endPoint0, ScaleFactor);
+                    return newFilledPolyLineBYLine(endPoint1, endPoint2, endPoint0, scaleFactor);
 
                 // 1. endPoint0 and endPoint1; endPoint2 endPoint3
                 // 2. endPoint1 and endPoint2; point3 and point4
@@ -503,28 +497,28 @@ namespace Welvidor.SymbolUtils.Geometry
                 bool isDiagonal20Inside = diagonal.CrossProduct(endPoint1.Subtract(endPoint0)).Z * diagonal.CrossProduct(endPoint3.Subtract(endPoint0)).Z < 0;
                 if (result01 && result12 && !isDiagonal20Inside)
                 {
-                    if (newFilledPolyLineBYLine(endPoint1, endPoint2, endPoint3, ScaleFactor) && newFilledPolyLineBYLine(endPoint3, endPoint0, endPoint1, ScaleFactor))
+                    if (newFilledPolyLineBYLine(endPoint1, endPoint2, endPoint3, scaleFactor) && newFilledPolyLineBYLine(endPoint3, endPoint0, endPoint1, scaleFactor))
                         return true;
                     else
                         return false;
                 }
                 else if (result01 && result12)
                 {
-                    if (newFilledPolyLineBYLine(endPoint0, endPoint1, endPoint2, ScaleFactor) && newFilledPolyLineBYLine(endPoint2, endPoint3, endPoint0, ScaleFactor))
+                    if (newFilledPolyLineBYLine(endPoint0, endPoint1, endPoint2, scaleFactor) && newFilledPolyLineBYLine(endPoint2, endPoint3, endPoint0, scaleFactor))
                         return true;
                     else
                         return false;
                 }
                 else if ((result01 == false) && (result12 == true))
                 {
-                    if (newFilledPolyLineBYLine(intersectPoint, endPoint3, endPoint0, ScaleFactor) && newFilledPolyLineBYLine(intersectPoint, endPoint1, endPoint2, ScaleFactor))
+                    if (newFilledPolyLineBYLine(intersectPoint, endPoint3, endPoint0, scaleFactor) && newFilledPolyLineBYLine(intersectPoint, endPoint1, endPoint2, scaleFactor))
                         return true;
                     else
                         return false;
                 }
                 else if (result01 && (result12 == false))
                 {
-                    if (newFilledPolyLineBYLine(intersectPoint, endPoint0, endPoint1, ScaleFactor) && newFilledPolyLineBYLine(intersectPoint, endPoint2, endPoint3, ScaleFactor))
+                    if (newFilledPolyLineBYLine(intersectPoint, endPoint0, endPoint1, scaleFactor) && newFilledPolyLineBYLine(intersectPoint, endPoint2, endPoint3, scaleFactor))
                         return true;
                     else
                         return false;
@@ -579,14 +573,14 @@ namespace Welvidor.SymbolUtils.Geometry
             }
         }
 
-        public bool newFilledSector(XYZ centerPoint, double radius, double angle, XYZ xAxis, XYZ yAxis, double ScaleFactor)
+        public bool newFilledSector(XYZ centerPoint, double radius, double angle, XYZ xAxis, XYZ yAxis, double scaleFactor)
         {
             CBase2D sec = null;
             CBase2D sec2 = null;
             CBase2D sec3 = null;
             Boolean secBo = false;
 
-            Arc AnArc = null;
+            Arc arc = null;
 
 
             try
@@ -606,11 +600,11 @@ namespace Welvidor.SymbolUtils.Geometry
                     secBo = sec.newArc(centerPoint, radius, 0, angle, xAxis, yAxis);
 
                     //get arc.endPoint
-                    AnArc = Autodesk.Revit.DB.Arc.Create(centerPoint, radius, 0d, angle,
+                    arc = Autodesk.Revit.DB.Arc.Create(centerPoint, radius, 0d, angle,
                                                xAxis, yAxis);
-                    if (AnArc != null)
+                    if (arc != null)
                     {
-                        sec2 = filledTringle(centerPoint, AnArc.get_EndPoint(0), AnArc.get_EndPoint(1), ScaleFactor);
+                        sec2 = filledTriangle(centerPoint, arc.get_EndPoint(0), arc.get_EndPoint(1), scaleFactor);
                     }
                     else
                     {
@@ -627,15 +621,15 @@ namespace Welvidor.SymbolUtils.Geometry
                         secBo = sec.newArc(centerPoint, radius, halfAngle, angle, xAxis, yAxis);
 
                         //get arc.endPoint
-                        AnArc = Autodesk.Revit.DB.Arc.Create(centerPoint, radius, 0d, angle,
+                        arc = Autodesk.Revit.DB.Arc.Create(centerPoint, radius, 0d, angle,
                                            xAxis, yAxis);
-                        if (AnArc != null)
+                        if (arc != null)
                         {
                             // The two fill triangles meet at the arc's middle point, so the span
                             // from 0 to angle is filled whole.
-                            XYZ midPoint = AnArc.Evaluate(0.5, true);
-                            sec2 = filledTringle(centerPoint, AnArc.get_EndPoint(0), midPoint, ScaleFactor);
-                            sec3 = filledTringle(centerPoint, midPoint, AnArc.get_EndPoint(1), ScaleFactor);
+                            XYZ midPoint = arc.Evaluate(0.5, true);
+                            sec2 = filledTriangle(centerPoint, arc.get_EndPoint(0), midPoint, scaleFactor);
+                            sec3 = filledTriangle(centerPoint, midPoint, arc.get_EndPoint(1), scaleFactor);
                         }
                         else
                         {
@@ -651,7 +645,7 @@ namespace Welvidor.SymbolUtils.Geometry
                 }
 
                 // Shapes are added only when the arcs succeed and the fill triangle has curves.
-                // sec2 is null when filledTringle fails, and then this test throws and the catch
+                // sec2 is null when filledTriangle fails, and then this test throws and the catch
                 // records the error. sec3 holds curves only for a span of pi or more.
                 if (secBo && !(sec2.curves.IsEmpty))
                 {

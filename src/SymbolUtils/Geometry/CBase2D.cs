@@ -30,8 +30,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                int errCount = this.m_errCount;
-                return errCount;
+                return this.m_errCount;
             }
         }
 
@@ -39,8 +38,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                string errInfo = this.m_errorInfo;
-                return errInfo;
+                return this.m_errorInfo;
             }
         }
 
@@ -49,7 +47,6 @@ namespace Welvidor.SymbolUtils.Geometry
             set
             {
                 m_revitApp = value;
-                return;
             }
         }
 
@@ -57,8 +54,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                CurveArray curves = this.m_curveArray;
-                return curves;
+                return this.m_curveArray;
             }
         }
 
@@ -70,7 +66,6 @@ namespace Welvidor.SymbolUtils.Geometry
         public bool newArc(XYZ centerPoint, double radius, double startAngle, double endAngle, XYZ xAxis, XYZ yAxis)
         {
             Curve currentCurve = null;
-            Exception exception = null;
             CUnit mmToFeet = null;
             try
             {
@@ -122,9 +117,8 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 return false;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                exception = exception1;
                 this.m_errCount++;
                 this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur when creating Arc : ", exception.ToString()), "\r\n");
 
@@ -149,8 +143,8 @@ namespace Welvidor.SymbolUtils.Geometry
                 double dist2;
                 double dist3 = pointOnArc.DistanceTo(endPoint1);
                 dist2 = pointOnArc.DistanceTo(endPoint0);
-                  // The distances are in millimetres and are compared against 0.2 mm.
-                  if(dist1 > 0.2 && dist3 > 0.2 && dist2 > 0.2)
+                // The distances are in millimetres and are compared against 0.2 mm.
+                if (dist1 > 0.2 && dist3 > 0.2 && dist2 > 0.2)
                 {
                     curve1 = Arc.Create(mmToFeet.mmTofeetXYZ(endPoint0), mmToFeet.mmTofeetXYZ(endPoint1), mmToFeet.mmTofeetXYZ(pointOnArc));
                 }
@@ -163,11 +157,10 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 return false;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                Exception exception2 = exception1;
                 this.m_errCount++;
-                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur when creating Arc : ", exception2.ToString()), "\r\n");
+                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur when creating Arc : ", exception.ToString()), "\r\n");
 
 
             }
@@ -178,7 +171,6 @@ namespace Welvidor.SymbolUtils.Geometry
         public bool newCircle(XYZ centerPoint, double radius)
         {
             Curve curve1 = null;
-            Exception exception1 = null;
             CUnit mmToFeet = null;
             try
             {
@@ -198,11 +190,10 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 return false;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                exception1 = exception2;
                 this.m_errCount = this.m_errCount + 1;
-                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur When Creating Circle : ", exception1.ToString()), "\r\n");
+                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur When Creating Circle : ", exception.ToString()), "\r\n");
 
             }
             return false;
@@ -215,7 +206,6 @@ namespace Welvidor.SymbolUtils.Geometry
         public bool newEllipse(XYZ centerPoint, double radiusX, double radiusY, XYZ xVec, XYZ yVec, double startAngle, double endAngle)
         {
             Curve curve1 = null;
-            Exception exception1 = null;
             CUnit mmToFeet = null;
             try
             {
@@ -265,11 +255,10 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 return false;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                exception1 = exception2;
                 this.m_errCount = this.m_errCount + 1;
-                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur When Creating Ellipse : ", exception1.ToString()), "\r\n");
+                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur When Creating Ellipse : ", exception.ToString()), "\r\n");
 
 
                 return false;
@@ -280,7 +269,6 @@ namespace Welvidor.SymbolUtils.Geometry
         public bool newLine(XYZ endPoint0, XYZ endPoint1)
         {
             Curve curve1 = null;
-            Exception exception1 = null;
             CUnit mmToFeet = null;
             try
             {
@@ -302,32 +290,31 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 return false;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                exception1 = exception2;
                 this.m_errCount = this.m_errCount + 1;
-                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur When Creating Line : ", exception1.ToString()), "\r\n");
+                this.m_errorInfo = this.m_errorInfo + string.Concat(string.Concat("Unexpected exceptions occur When Creating Line : ", exception.ToString()), "\r\n");
 
             }
             return false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool newPolyLine(List<XYZ> poinList)
+        public bool newPolyLine(List<XYZ> pointList)
         {
             try
             {
                 int num;
-                XYZ xyz = null;                
+                XYZ xyz = null;
                 XYZ xyz2 = null;
-                var xyzList = poinList.ToArray();
+                XYZ[] xyzList = pointList.ToArray();
                 bool flag = xyzList.Length > 1;
 
                 num = 0;
-                while (num < (xyzList.Length - 0x1))
+                while (num < (xyzList.Length - 1))
                 {
-                    xyz = (XYZ)xyzList.GetValue(num);
-                    xyz2 = (XYZ)xyzList.GetValue(num + 0x01);
+                    xyz = xyzList[num];
+                    xyz2 = xyzList[num + 1];
                     flag = flag & this.newLine(xyz, xyz2);
                     num++;
                 }

@@ -40,8 +40,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                int copy = m_errCount;
-                return copy;
+                return m_errCount;
             }
         }
 
@@ -49,8 +48,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                string copy = m_errorInfo;
-                return copy;
+                return m_errorInfo;
             }
         }
 
@@ -61,8 +59,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                List<CurveArrArray> copy = m_shapes;
-                return copy;
+                return m_shapes;
             }
         }
 
@@ -77,7 +74,6 @@ namespace Welvidor.SymbolUtils.Geometry
 
             CBase2D primitive = null;
             CurveArrArray shapes = null;
-            Exception ex = null;
 
 
 
@@ -122,9 +118,8 @@ namespace Welvidor.SymbolUtils.Geometry
 
 
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                ex = e;
                 m_errCount = m_errCount + 1;
                 m_errorInfo = m_errorInfo + "Unexpected exceptions occur When Creating Static Filled PolyLine : " + ex.ToString() + "\r\n";
                 value = false;
@@ -141,7 +136,6 @@ namespace Welvidor.SymbolUtils.Geometry
         public bool newFilledPolyLine(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2,XYZ endPoint3)
         {
             bool value;
-            Exception ex = null;
 
             try
             {
@@ -274,9 +268,8 @@ namespace Welvidor.SymbolUtils.Geometry
 
                 }
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                ex = e;
                 m_errCount = m_errCount + 1;
                 m_errorInfo = m_errorInfo + "Unexpected exceptions occur When Creating Static Filled PolyLine : " + ex.ToString() + "\r\n";
                 value = false;
@@ -296,7 +289,6 @@ namespace Welvidor.SymbolUtils.Geometry
             bool value;
             CBase2D primitive = null;
             CurveArrArray shapes = null;
-            Exception ex = null;
 
             try
             {
@@ -331,9 +323,8 @@ namespace Welvidor.SymbolUtils.Geometry
 
 
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                ex = e;
                 m_errCount = m_errCount + 1;
                 m_errorInfo = m_errorInfo + "Unexpected exceptions occur When Creating Static Filled Circle : " + ex.ToString() + "\r\n";
                 value = false;
@@ -354,13 +345,11 @@ namespace Welvidor.SymbolUtils.Geometry
             CBase2D primitive = null;
             Curve curve = null;
             CurveArrArray shapes = null;
-            Exception ex = null;
 
             XYZ startPoint = null;
             XYZ endPoint = null;
 
             shapes = null;
-            ex = null;
 
             try
             {
@@ -427,9 +416,8 @@ namespace Welvidor.SymbolUtils.Geometry
 
 
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                ex = e;
                 m_errCount = m_errCount + 1;
                 m_errorInfo = m_errorInfo + "Unexpected exceptions occur When Creating Static Filled Sector: " + ex.ToString() + "\r\n";
                 value = false;
@@ -450,11 +438,9 @@ namespace Welvidor.SymbolUtils.Geometry
             CBase2D primitive = null;
             Curve curve = null;
             CurveArrArray shapes = null;
-            Exception ex = null;
 
             XYZ startPoint = null;
             XYZ endPoint = null;
-            ex = null;
 
 
             try
@@ -511,9 +497,8 @@ namespace Welvidor.SymbolUtils.Geometry
 
 
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                ex = e;
                 m_errCount = m_errCount + 1;
                 m_errorInfo = m_errorInfo + "Unexpected exceptions occur When Creating Static Filled Segment : " + ex.ToString() + "\r\n";
                 value = false;
@@ -535,7 +520,6 @@ namespace Welvidor.SymbolUtils.Geometry
             CBase2D primitive = null;
             CBase2D innerPrimitive = null;
             CurveArrArray shapes = null;
-            Exception ex = null;
 
             try
             {
@@ -582,9 +566,8 @@ namespace Welvidor.SymbolUtils.Geometry
 
 
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                ex = e;
                 m_errCount = m_errCount + 1;
                 m_errorInfo = m_errorInfo + "Unexpected exceptions occur When Creating Static Filled Ring : " + ex.ToString() + "\r\n";
                 value = false;

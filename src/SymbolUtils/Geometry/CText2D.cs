@@ -39,8 +39,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                List<TextNoteCreationData> copy = m_textNoteList;
-                return copy;
+                return m_textNoteList;
             }
         }
 
@@ -56,7 +55,6 @@ namespace Welvidor.SymbolUtils.Geometry
             double xDistance = 0;
             double yDistance = 0;
             int count = 0;
-            double factor;
 
 
             if (text != null && position != null && directionX != null && directionY != null)
@@ -67,8 +65,6 @@ namespace Welvidor.SymbolUtils.Geometry
                 // The horizontal shift scales with character count, so an empty string gets no
                 // horizontal shift.
                 count = text.Length;
-
-                factor = height;
 
                 // Flags 0, 4, 8 and 16 shift right by half the estimated width. For example,
                 // height 2.5 and "ABC" give 0.5 * 2.5 * 3 = 3.75.
@@ -94,16 +90,16 @@ namespace Welvidor.SymbolUtils.Geometry
                 if (textAlignFlag == 0 || textAlignFlag == 1 || textAlignFlag == 2
                     || textAlignFlag == 4 || textAlignFlag == 5 || textAlignFlag == 6)
                 {
-                    yDistance = 5 * factor / 4.0;
+                    yDistance = 5 * height / 4.0;
                 }
                 else if (textAlignFlag == 8 || textAlignFlag == 9
                     || textAlignFlag == 10 || textAlignFlag == 32)
                 {
-                    yDistance = 3 * factor / 4.0;
+                    yDistance = 3 * height / 4.0;
                 }
                 else
                 {
-                    yDistance = factor / 4.0;
+                    yDistance = height / 4.0;
                 }
 
 

@@ -38,8 +38,7 @@ namespace Welvidor.SymbolUtils.Geometry
         {
             get
             {
-                List<CTextAttribute> copy = m_textAttributeList;
-                return copy;
+                return m_textAttributeList;
             }
         }
 
@@ -58,7 +57,6 @@ namespace Welvidor.SymbolUtils.Geometry
             double xDistance = 0;
             double yDistance = 0;
             int count = 0;
-            double factor;
 
 
             if (text != null && tag != null&& position != null && directionX != null && directionY != null)
@@ -67,8 +65,6 @@ namespace Welvidor.SymbolUtils.Geometry
                 xDistance = 0;
                 yDistance = 0;
                 count = text.Length;
-
-                factor = height;
 
                 // Horizontal shift is half the height per character: right for flags 0, 4, 8 and
                 // 16, left for flags 2, 6, 10 and 18.
@@ -93,16 +89,16 @@ namespace Welvidor.SymbolUtils.Geometry
                 if (textAlignFlag == 0 || textAlignFlag == 1 || textAlignFlag == 2
                     || textAlignFlag == 4 || textAlignFlag == 5 || textAlignFlag == 6)
                 {
-                    yDistance = 5 * factor / 4.0;
+                    yDistance = 5 * height / 4.0;
                 }
                 else if (textAlignFlag == 8 || textAlignFlag == 9
                     || textAlignFlag == 10 || textAlignFlag == 32)
                 {
-                    yDistance = 3 * factor / 4.0;
+                    yDistance = 3 * height / 4.0;
                 }
                 else
                 {
-                    yDistance = factor / 4.0;
+                    yDistance = height / 4.0;
                 }
 
 

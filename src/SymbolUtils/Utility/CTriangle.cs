@@ -18,7 +18,7 @@ namespace Welvidor.SymbolUtils.Utility
             return endPoint0.Multiply(side0).Add(endPoint1.Multiply(side1)).Add(endPoint2.Multiply(side2)).Multiply(1.0 / (side0 + side1 + side2));
         }
 
-        public double radiusOfIncenralCicle(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2)
+        public double radiusOfIncentralCircle(XYZ endPoint0, XYZ endPoint1, XYZ endPoint2)
         {
             double area = endPoint1.Subtract(endPoint0).CrossProduct(endPoint2.Subtract(endPoint0)).GetLength() / 2.0;
             double perimeter = endPoint1.DistanceTo(endPoint2) + endPoint2.DistanceTo(endPoint0) + endPoint0.DistanceTo(endPoint1);
